@@ -186,6 +186,7 @@ public class ButtonScripts : MonoBehaviour {
 			coun2 = 0;
 
 		}
+		conut = n;
 		
 
 
@@ -214,7 +215,7 @@ public class ButtonScripts : MonoBehaviour {
 	
 	public void Menu(){
 		states.GetComponent<GAMEStates> ().resetvalue ();
-		Application.LoadLevel ("MainMenu");
+		Application.LoadLevel ("MenuScene");
 		Ads_Manager.ShowInterstitial();
 	}
 	public void Restart(){

@@ -101,6 +101,10 @@ public class GAMEStates : MonoBehaviour {
 			butttons.SetActive(false);
 		}
 	}
+	// The spray button: hose hits count only while it is pressed.
+	public void isspray(bool a){
+		isBtnClick = a;
+	}
 	public void resetvalue(){
 		ispauseActive = false;
 		loading.SetActive (true);

@@ -33,7 +33,8 @@ public class LevelsScript : MonoBehaviour {
 	
 	}
 	public void Back(){
-		
+		Application.LoadLevel("MenuScene");
+		Ads_Manager.ShowInterstitial();
 	}
 	public void Go(){
 		

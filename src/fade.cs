@@ -20,13 +20,19 @@ public class fade : MonoBehaviour {
 	
 		if(fadeoutMenu){
 			
-			// Alpha drops by one per second, so a full fade takes one second. Only fadeoutMenu is
-			// acted on here.
+			// Alpha drops by one per second, so a full fade takes one second.
 			MyMenuGroup.alpha = MyMenuGroup.alpha - Time.deltaTime ;
 			
 			if(MyMenuGroup.alpha <= 0f){
 				MyMenuGroup.alpha = 0f ;
 				fadeoutMenu = false ;
+			}
+		}
+		if(fadeIn){
+			MyMenuGroup.alpha = MyMenuGroup.alpha + Time.deltaTime ;
+			if(MyMenuGroup.alpha >= 1f){
+				MyMenuGroup.alpha = 1f ;
+				fadeIn = false ;
 			}
 		}
 		
