@@ -343,7 +343,8 @@ namespace UnityEngine {
 		public float minSize, maxSize;
 	}
 
-	// While it plays, one ray a frame along its forward stands for its particles.
+	// It plays from the start, as on awake; while it plays, one ray a frame along its forward
+	// stands for its particles.
 	public class ParticleSystem : Component {
 		public float startSize = 1, startSpeed = 5, startLifetime = 5;
 		internal bool playing = true;
@@ -371,7 +372,7 @@ namespace UnityEngine {
 	public static class Input {
 		internal static HashSet<KeyCode> down = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
 		internal static bool tapped;
-		public static Vector3 mousePosition;
+		public static Vector3 mousePosition { get; internal set; }
 
 		public static bool GetKey(KeyCode key) {
 			return held.Contains(key) || down.Contains(key);
