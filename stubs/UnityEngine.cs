@@ -343,17 +343,16 @@ namespace UnityEngine {
 		public float minSize, maxSize;
 	}
 
-	// It plays from the start, as on awake; while it plays, one ray a frame along its forward
-	// stands for its particles.
+	// It plays from the start, as on awake, and nothing stops it: one ray a frame along its
+	// forward stands for its particles.
 	public class ParticleSystem : Component {
 		public float startSize = 1, startSpeed = 5, startLifetime = 5;
-		internal bool playing = true;
 
 		// There are no particles to clear.
 		public void Clear() {
 		}
+		// It is already playing.
 		public void Play() {
-			playing = true;
 		}
 	}
 
@@ -435,7 +434,7 @@ namespace UnityEngine {
 		// The build settings: scene names by index, and the host's code that builds a scene.
 		public static List<string> scenes = new List<string>();
 		public static Action<string> build;
-		internal static float frameLength = 1f / 60f;
+		internal const float frameLength = 1f / 60f;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<GameObject> doomed = new List<GameObject>();
 		internal static List<Routine> routines = new List<Routine>();
@@ -565,7 +564,7 @@ namespace UnityEngine {
 			foreach (GameObject go in objects.ToArray()) {
 				ParticleSystem particles = go.GetComponent<ParticleSystem>();
 				RaycastHit hit;
-				if (particles != null && particles.playing && go.activeInHierarchy && Physics.Raycast(go.transform.position, go.transform.TransformDirection(Vector3.forward), out hit, float.PositiveInfinity))
+				if (particles != null && go.activeInHierarchy && Physics.Raycast(go.transform.position, go.transform.TransformDirection(Vector3.forward), out hit, float.PositiveInfinity))
 					SendAll(go, "OnParticleCollision", hit.collider.gameObject);
 			}
 		}
