@@ -206,7 +206,7 @@ public class ButtonScripts : MonoBehaviour {
 	
 		// ispauseActive is static. Clearing it here keeps the next scene from starting with time
 		// frozen and audio muted.
-		states.GetComponent<GAMEStates> ().resetvalue ();
+		states.resetvalue ();
 		// The next level is the following build index, so scenes must stay in play order in the
 		// build settings.
 		Application.LoadLevel (Application.loadedLevel+1);
@@ -214,13 +214,13 @@ public class ButtonScripts : MonoBehaviour {
 	}
 	
 	public void Menu(){
-		states.GetComponent<GAMEStates> ().resetvalue ();
+		states.resetvalue ();
 		Application.LoadLevel ("MenuScene");
 		Ads_Manager.ShowInterstitial();
 	}
 	public void Restart(){
 	Ads_Manager.ShowInterstitial();
-	states.GetComponent<GAMEStates> ().resetvalue ();
+	states.resetvalue ();
 	PausePanel.SetActive (false);
 	// Reloads the current scene by name, after clearing the pause state.
 	Application.LoadLevel (Application.loadedLevelName);
