@@ -4,7 +4,6 @@ public class playerhealth : MonoBehaviour {
 	public static float playerhlth;
 	public GAMEStates states;
 	public Transform helthtxt;
-	private float ph;
 	// Use this for initialization
 	void Start () {
 		playerhlth=100;
@@ -12,7 +11,6 @@ public class playerhealth : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		ph=playerhlth;
 		// This runs every frame while health stays at or below zero, so isfailed is called
 		// repeatedly.
 		if(playerhlth<=0)
@@ -20,7 +18,7 @@ public class playerhealth : MonoBehaviour {
 			states.isfailed();
 		}
 		// Bar width tracks health as a fraction of 100; at 40 health the scale is 0.4.
-		helthtxt.localScale=new Vector3((ph/100),1,1);
+		helthtxt.localScale=new Vector3(playerhlth/100,1,1);
 	
 	}
 	public static void sethealth()
