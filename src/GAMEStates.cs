@@ -93,7 +93,7 @@ public class GAMEStates : MonoBehaviour {
 				// GetInt returns 0 when opl has never been saved.
 				if(PlayerPrefs.GetInt("opl") < Application.loadedLevel){
 			
-					PlayerPrefs.SetInt("opl",(Application.loadedLevel ));
+					PlayerPrefs.SetInt("opl",Application.loadedLevel);
 				}
 			}
 			counter1 = 1;

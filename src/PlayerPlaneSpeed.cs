@@ -12,7 +12,7 @@ public class PlayerPlaneSpeed : MonoBehaviour {
 		if (Input.GetKey (KeyCode.P)) {
 			// Holding P moves forward at 20 units per second with gravity off. Releasing P
 			// restores gravity.
-			transform.Translate(Vector3.forward *( 20) * Time.deltaTime );
+			transform.Translate(Vector3.forward * 20 * Time.deltaTime );
 			GetComponent<Rigidbody>().useGravity = false;
    }else {
 			GetComponent<Rigidbody>().useGravity = true;

@@ -13,7 +13,7 @@ public class RaYBackcom : MonoBehaviour {
 		Debug.DrawRay(transform.position, forward, Color.green);
 		// A miss leaves isBack as it was. It only turns false when something other than
 		// RayColbckcom is hit.
-		if (Physics.Raycast(transform.position, forward, out hit,(4.21f))){
+		if (Physics.Raycast(transform.position, forward, out hit,4.21f)){
 	 	 
 			 if(hit.collider.name=="RayColbckcom"){
 				print ("colbck");

@@ -13,7 +13,7 @@ public class RaYTruckBack : MonoBehaviour {
 		Debug.DrawRay(transform.position, forward, Color.green);
 		// The cast reaches 4.21 units, past the 3-unit debug line. Hitting nothing keeps the
 		// previous isBack.
-		if (Physics.Raycast(transform.position, forward, out hit,(4.21f))){
+		if (Physics.Raycast(transform.position, forward, out hit,4.21f)){
 	 	 
 			 if(hit.collider.name=="RayColbck"){
 				print ("colbck");

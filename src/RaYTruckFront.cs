@@ -15,7 +15,7 @@ public class RaYTruckFront : MonoBehaviour {
 	void Update(){
 		Vector3 forward = transform.TransformDirection(Vector3.forward) * 3f;
 		Debug.DrawRay(transform.position, forward, Color.green);
-		if (Physics.Raycast(transform.position, forward, out hit,(4.21f))){
+		if (Physics.Raycast(transform.position, forward, out hit,4.21f)){
 	 	 
 			 if(hit.collider.name=="RayColfrnt"){
 				print ("colfnt");

@@ -13,7 +13,7 @@ public class RaYfrntcom : MonoBehaviour {
 		Debug.DrawRay(transform.position, forward, Color.green);
 		// Matching is by collider name, so renaming RayColfrntcom in the scene stops this flag
 		// from ever turning true.
-		if (Physics.Raycast(transform.position, forward, out hit,(4.21f))){
+		if (Physics.Raycast(transform.position, forward, out hit,4.21f)){
 	 	 
 			 if(hit.collider.name=="RayColfrntcom"){
 				print ("colfnt");
