@@ -17,23 +17,23 @@ public class GAMEStates : MonoBehaviour {
 	
 	private bool isfail;
 	private bool iscom;
-	private int counter1;
+	private int endCounter;
 	// Use this for initialization
 	void Start () {
 		isBtnClick=false;	
-		counter1=0;
+		endCounter=0;
 		ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 		ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
 		Ads_Manager.ADMOB_INT_REQUEST();
 		
 	}
 	void Update () {
-		// counter1 delays the end panel. isfailed or isfinish sets it to 1, and the panel appears
+		// endCounter delays the end panel. isfailed or isfinish sets it to 1, and the panel appears
 		// when it reaches 40, 39 frames later. While it is nonzero, the other outcome is blocked.
-		if (counter1 > 0) {
-			counter1 ++;
-			if (counter1 == 40){
-				counter1 =0;
+		if (endCounter > 0) {
+			endCounter ++;
+			if (endCounter == 40){
+				endCounter =0;
 				ispauseActive = true;
 				if(isfail){
 					failed.SetActive (true);
@@ -80,14 +80,14 @@ public class GAMEStates : MonoBehaviour {
 				}
 		}
 	public void isfailed(){
-		if (counter1 == 0) {	
+		if (endCounter == 0) {	
 			butttons.SetActive(false);
-			counter1 = 1;
+			endCounter = 1;
 			isfail = true;
 		}
 	}
 	public void isfinish(){
-		if (counter1 == 0) {	
+		if (endCounter == 0) {	
 			// Level18 never updates opl. Elsewhere opl keeps the highest build index completed.
 			if (Application.loadedLevelName != "Level18") {
 				// GetInt returns 0 when opl has never been saved.
@@ -96,7 +96,7 @@ public class GAMEStates : MonoBehaviour {
 					PlayerPrefs.SetInt("opl",Application.loadedLevel);
 				}
 			}
-			counter1 = 1;
+			endCounter = 1;
 			iscom = true;
 			butttons.SetActive(false);
 		}
