@@ -11,18 +11,18 @@ public class playerPrefNewBehaviourScript : MonoBehaviour {
 	void Update () {
 		// Read every frame; objects are only ever activated here, never deactivated, and a missing
 		// key yields 0, which shows none.
-		int temp=PlayerPrefs.GetInt("oplll");
+		int chosen=PlayerPrefs.GetInt("oplll");
 
-		if(temp==1)
+		if(chosen==1)
 		{limo1.SetActive(true);
 		}
-		if(temp==2)
+		if(chosen==2)
 		{limo2.SetActive(true);
 		}
-		if(temp==3)
+		if(chosen==3)
 		{limo3.SetActive(true);
 		}
-		if(temp==4)
+		if(chosen==4)
 		{limo4.SetActive(true);
 		}
 
