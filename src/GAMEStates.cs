@@ -28,8 +28,9 @@ public class GAMEStates : MonoBehaviour {
 		
 	}
 	void Update () {
-		// endCounter delays the end panel. isfailed or isfinish sets it to 1, and the panel appears
-		// when it reaches 40, 39 frames later. While it is nonzero, the other outcome is blocked.
+		// endCounter delays the end panel. isfailed or isfinish sets it to 1, and the panel
+		// appears when it reaches 40, 39 frames later. While it is nonzero, the other outcome is
+		// blocked.
 		if (endCounter > 0) {
 			endCounter ++;
 			if (endCounter == 40){
